@@ -11,11 +11,15 @@ namespace Host
 {
     public class Game
     {
-        /// <summary>Starts the player in that scene, or in scene 0 where none is named.</summary>
+        /// <summary>
+        /// Starts the player in that scene, or in scene 0 where none is named. As on a phone, no
+        /// banner shows before a script shows it.
+        /// </summary>
         public Game(string scene = null)
         {
             if (scene != null && Array.IndexOf(Scenes.BuildList, scene) < 0)
                 throw new ArgumentException("no scene " + scene + " in the build list");
+            AdMobPlugin.HideBannerView();
             PlayerLoop.Boot(Scenes.BuildList, Scenes.Make, scene);
         }
 
