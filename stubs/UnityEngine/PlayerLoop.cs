@@ -13,7 +13,7 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerLoop
     {
-        public const float FrameTime = 0.02f;
+        public const double FrameTime = 0.02;
 
         class Routine
         {
@@ -152,14 +152,14 @@ namespace UnityEngine
 
         static void ResumeRoutines()
         {
-            if (firstDue > time + 1e-9)
+            if (firstDue > time + 1e-6)
                 return;
             firstDue = double.MaxValue;
             foreach (Routine routine in routines.ToArray())
             {
                 if (routine.done)
                     continue;
-                if (routine.due <= time + 1e-9)
+                if (routine.due <= time + 1e-6)
                     Step(routine);
                 else
                     firstDue = Math.Min(firstDue, routine.due);
