@@ -279,7 +279,7 @@ public class mainIngCift : MonoBehaviour
                 moveStones(KarsiKuyu, "h1");
             }
         }
-        else if (player1play && counter <= 12 && counter >= 5)
+        else if (player1play && counter <= 12 && counter >= 7)
         {
             ArrayList BizimKuyu = GetStoneList(StepList[counter]);
             ArrayList KarsiKuyu = GetStoneList(StepList[KarsiKuyuNo[counter]]);

@@ -306,7 +306,7 @@ public class mainTRTek : MonoBehaviour {
     /// <summary>
     /// Capture on a pit that was empty before the last stone: the player ending on its own pits
     /// 0-5, or the computer on 7-12. Both that stone and the opposite pit go to the sowing side's
-    /// store. The computer branch allows 5-12, which includes pit 5.
+    /// store.
     /// </summary>
     IEnumerator rule1Control(int counter)
     {
@@ -327,7 +327,7 @@ public class mainTRTek : MonoBehaviour {
         }
         else
         {
-            if(counter <= 12 && counter >= 5)
+            if(counter <= 12 && counter >= 7)
             {
 
                 ArrayList BizimKuyu = GetStoneList(StepList[counter]);
