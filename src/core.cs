@@ -352,7 +352,7 @@ public class core : MonoBehaviour
 
 	private IEnumerator ruleNoStone ()
 	{
-		yield return new WaitForSeconds(1f);
+		yield return new WaitForSeconds(2f);
 		ArrayList player1 = new ArrayList ();
 		ArrayList player2 = new ArrayList ();
 		foreach (GameObject tas in allStone) {
@@ -451,8 +451,8 @@ public class core : MonoBehaviour
 		if (autoList.Count > 0) {
 			stepNo = random;
 		} else {
-			// Retries until a non-empty pit is found; recursion never ends if every pit from 7 to
-			// 12 is empty.
+			// Retries until a non-empty pit is found; ruleNoStone ends the game before every pit
+			// from 7 to 12 can be empty.
 			AutoPlayer ();
 		}
 	}

@@ -264,7 +264,7 @@ public class core2 : MonoBehaviour
 	
 	private IEnumerator ruleNoStone ()
 	{
-		yield return new WaitForSeconds(1f);
+		yield return new WaitForSeconds(2f);
 		ArrayList player1 = new ArrayList ();
 		ArrayList player2 = new ArrayList ();
 		foreach (GameObject tas in allStone) {

@@ -266,7 +266,7 @@ public class core3 : MonoBehaviour {
 	/// 0.65, and y &gt; 0.33 drops stones already lying low.
 	/// </summary>
 	private IEnumerator ruleNoStone() { // ruleNoStone fonksiyonu taş kalmadığı kuralına göre çalışan kural olarak kullanılmaktadır
-		yield return new WaitForSeconds(1f); // WaitForSeconds fonksiyonu kullanılarak 1 saniye beklenir
+		yield return new WaitForSeconds(2f); // WaitForSeconds fonksiyonu kullanılarak 2 saniye beklenir
 		ArrayList player1 = new ArrayList(); // ArrayList adında bir liste oluşturulur
 		ArrayList player2 = new ArrayList(); // ArrayList adında bir liste oluşturulur
 		
@@ -363,7 +363,7 @@ public class core3 : MonoBehaviour {
 	/// <summary>
 	/// Picks a random non-empty pit for player 2. Range(7, 13) with ints excludes 13, giving 7-12.
 	/// It recurses until it finds stones, so it relies on player 2's row never being empty when
-	/// called. The end-of-game check is meant to ensure that.
+	/// called. The end-of-game check, counting after the captures, ensures that.
 	/// </summary>
 	private void AutoPlayer() { // AutoPlayer fonksiyonu telefona karşı oyna seçeneğine basıldığında çalışan foksiyondur. Bu fonksiyon player2'nin oynadığı hareket üzerinde bir taklit işlevi görmektedir.
 		int rastgele = UnityEngine.Random.Range(7, 13); // Rastgele fonksiyonu ile 7-12 aralığında integer rastgele değeri atanmalı

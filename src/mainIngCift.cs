@@ -341,7 +341,7 @@ public class mainIngCift : MonoBehaviour
 
     IEnumerator ruleNoStone()
     {
-        yield return new WaitForSeconds(1f);
+        yield return new WaitForSeconds(2f);
         ArrayList player1 = new ArrayList();
         ArrayList player2 = new ArrayList();
         foreach (GameObject child in allStone)
@@ -401,7 +401,7 @@ public class mainIngCift : MonoBehaviour
                 gameOver = true;
             }
         }
-        // wait is cleared only here, so input stays blocked until this check finishes, about 3
+        // wait is cleared only here, so input stays blocked until this check finishes, about 5.5
         // seconds after the last sown stone.
         yield return new WaitForSeconds(2f);
         wait = false;

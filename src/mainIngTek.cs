@@ -552,7 +552,7 @@ public class mainIngTek : MonoBehaviour
     IEnumerator ruleNoStone()
     {
         //gereksiz yere olmadık oyun sonu
-        yield return new WaitForSeconds(1f);
+        yield return new WaitForSeconds(2f);
 
         //eğer bi taraf eksikse başla diğer belkide tavla yaparsın :D
         ArrayList player1 = new ArrayList();
@@ -614,7 +614,7 @@ public class mainIngTek : MonoBehaviour
             gameOver = true;
         }
 
-        // This always releases wait in the end, so the next move can be taken about 3 s after
+        // This always releases wait in the end, so the next move can be taken about 4 s after
         // sowing finishes if the game goes on.
         yield return new WaitForSeconds(2f);
         wait = false;

@@ -311,7 +311,7 @@ public class mainTRCift : MonoBehaviour {
 	}
 	
 	IEnumerator ruleNoStone() {
-		yield return new WaitForSeconds(1f);
+		yield return new WaitForSeconds(2f);
 		
 		ArrayList player1 = new ArrayList();
 		ArrayList player2 = new ArrayList();
