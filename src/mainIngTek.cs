@@ -639,7 +639,7 @@ public class mainIngTek : MonoBehaviour
         }
         else if (p1point == p2point)
         {
-            txtTurn.text = "the game ended in a drawe";
+            txtTurn.text = "the game ended in a draw";
 
 
         }
