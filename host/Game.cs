@@ -12,8 +12,9 @@ namespace Host
     public class Game
     {
         /// <summary>
-        /// Starts the player in that scene, or in scene 0 where none is named. As on a phone, no
-        /// banner shows before a script shows it.
+        /// Starts the player in that scene, or in scene 0 where none is named, and plays its first
+        /// frame, so that its OnGUI buttons are drawn. As on a phone, no banner shows before a
+        /// script shows it.
         /// </summary>
         public Game(string scene = null)
         {
@@ -21,6 +22,7 @@ namespace Host
                 throw new ArgumentException("no scene " + scene + " in the build list");
             AdMobPlugin.HideBannerView();
             PlayerLoop.Boot(Scenes.BuildList, Scenes.Make, scene);
+            PlayerLoop.Frame();
         }
 
         /// <summary>True once a script has called Application.Quit, or after the quit command.</summary>

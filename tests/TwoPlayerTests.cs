@@ -76,7 +76,6 @@ public class TwoPlayerTests
     public void TheOtherOnGuiButtonsQuitOrLoadSceneZero(string scene, string button, string shown)
     {
         Game game = new Game(scene);
-        game.Wait(0.1f);
         Assert.StartsWith(shown, game.Command("gui " + button));
     }
 }

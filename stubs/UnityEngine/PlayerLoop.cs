@@ -50,7 +50,6 @@ namespace UnityEngine
             Time.timeScale = 1f;
             time = 0;
             Quit = false;
-            drawn.Clear();
             Load(scene ?? scenes[0]);
         }
 
@@ -74,6 +73,7 @@ namespace UnityEngine
         {
             objects.Clear();
             routines.Clear();
+            drawn.Clear();
             firstDue = double.MaxValue;
             pendingScene = null;
             LoadedScene = scene;
