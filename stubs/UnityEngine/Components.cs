@@ -72,8 +72,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public BoxCollider collider { get; internal set; }
-        public float distance { get; internal set; }
+        internal BoxCollider collider;
         /// <summary>The hit object's Rigidbody, or null where it has none.</summary>
         public Rigidbody rigidbody { get { return collider.gameObject.rigidbody; } }
     }
@@ -133,7 +132,7 @@ namespace UnityEngine
                 if (box != null && Meets(ray, box, out distance) && distance <= nearest)
                 {
                     nearest = distance;
-                    hitInfo = new RaycastHit { collider = box, distance = distance };
+                    hitInfo = new RaycastHit { collider = box };
                 }
             }
             return hitInfo.collider != null;

@@ -1,5 +1,5 @@
-// A stand-in for the Unity engine, not Unity itself: game objects, their components and the
-// static services (Application, Time, Input, GUILayout, Screen) that the scripts call.
+// A stand-in for the Unity engine, not Unity itself: game objects, their components, the static
+// services (Application, Time, Input, GUILayout) that the scripts call, and the screen size.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -157,9 +157,9 @@ namespace UnityEngine
         }
     }
 
-    public static class Screen
+    internal static class Screen
     {
-        public static int width { get { return 800; } }
-        public static int height { get { return 480; } }
+        internal static int width { get { return 800; } }
+        internal static int height { get { return 480; } }
     }
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
+        Color(float r, float g, float b) : this(r, g, b, 1f)
         {
         }
 
