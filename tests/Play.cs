@@ -47,8 +47,11 @@ static class Play
     {
         List<string> pits = new List<string>();
         for (int pit = 0; pit < 14; pit++)
-            if (game.Stones(pit) > 0)
-                pits.Add("k" + pit + "=" + game.Stones(pit));
+        {
+            int stones = game.Stones(pit);
+            if (stones > 0)
+                pits.Add("k" + pit + "=" + stones);
+        }
         return string.Join(" ", pits);
     }
 
