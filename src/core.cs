@@ -451,9 +451,13 @@ public class core : MonoBehaviour
 		if (autoList.Count > 0) {
 			stepNo = random;
 		} else {
-			// Retries until a non-empty pit is found; ruleNoStone ends the game before every pit
-			// from 7 to 12 can be empty.
-			AutoPlayer ();
+			// Retries only while a pit from 7 to 12 holds stones; with none, no pit is picked.
+			for (int i = 7; i < 13; i++) {
+				if (GetStoneList (StepList [i]).Count > 0) {
+					AutoPlayer ();
+					break;
+				}
+			}
 		}
 	}
 

@@ -347,13 +347,18 @@ public class core2 : MonoBehaviour
 	private void AutoPlayer ()
 	{
 		// Int Range excludes the max, so this picks a pit from 7 to 12; it recurses until a
-		// non-empty pit is found.
+		// non-empty pit is found, and picks none when all six are empty.
 		int random = UnityEngine.Random.Range (7, 13);
 		ArrayList autoList = GetStoneList (StepList [random]);
 		if (autoList.Count > 0) {
 			stepNo = random;
 		} else {
-			AutoPlayer ();
+			for (int i = 7; i < 13; i++) {
+				if (GetStoneList (StepList [i]).Count > 0) {
+					AutoPlayer ();
+					break;
+				}
+			}
 		}
 	}
 

@@ -362,8 +362,8 @@ public class core3 : MonoBehaviour {
 
 	/// <summary>
 	/// Picks a random non-empty pit for player 2. Range(7, 13) with ints excludes 13, giving 7-12.
-	/// It recurses until it finds stones, so it relies on player 2's row never being empty when
-	/// called. The end-of-game check, counting after the captures, ensures that.
+	/// It recurses until it finds stones, and picks none when player 2's row is empty, as it is
+	/// when a mode button restarts play on the board of an ended game.
 	/// </summary>
 	private void AutoPlayer() { // AutoPlayer fonksiyonu telefona karşı oyna seçeneğine basıldığında çalışan foksiyondur. Bu fonksiyon player2'nin oynadığı hareket üzerinde bir taklit işlevi görmektedir.
 		int rastgele = UnityEngine.Random.Range(7, 13); // Rastgele fonksiyonu ile 7-12 aralığında integer rastgele değeri atanmalı
@@ -371,7 +371,12 @@ public class core3 : MonoBehaviour {
 		if (line.Count > 0) {
 			stepNo = rastgele;
 		}else{
-			AutoPlayer();
+			for (int i = 7; i < 13; i++) {
+				if (GetStoneList(StepList[i]).Count > 0) {
+					AutoPlayer();
+					break;
+				}
+			}
 		}
 	}
 

@@ -485,9 +485,15 @@ public class mainIngCift : MonoBehaviour
         }
         else
         {
-            // Retries until it hits a non-empty pit. ruleNoStone ends the game once a row is
-            // empty, so this is only reached while player 2's row still has a stone.
-            AutoPlayer();
+            // Retries until it hits a non-empty pit; with player 2's row empty it picks none.
+            for (int i = 7; i < 13; i++)
+            {
+                if (GetStoneList(StepList[i]).Count > 0)
+                {
+                    AutoPlayer();
+                    break;
+                }
+            }
         }
     }
 

@@ -691,7 +691,13 @@ public class mainIngTek : MonoBehaviour
         if (templist.Count > 0)
             stepNo = random;
         else
-            AutoPlayer();
+            // Retries only while a pit from 7 to 12 holds stones; with none, no pit is picked.
+            for (int i = 7; i < 13; i++)
+                if (GetStoneList(StepList[i]).Count > 0)
+                {
+                    AutoPlayer();
+                    break;
+                }
     }
     #endregion
     #region rengi degistirme

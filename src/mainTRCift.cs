@@ -409,8 +409,8 @@ public class mainTRCift : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Chooses a random pit from 7 to 12 and tries again until it finds one with stones; this needs
-	/// at least one stone on player 2's side.
+	/// Chooses a random pit from 7 to 12 and tries again until it finds one with stones; with no
+	/// stone on player 2's side it chooses none.
 	/// </summary>
 	void AutoPlayer()
 	{
@@ -421,7 +421,12 @@ public class mainTRCift : MonoBehaviour {
 			stepNo = octopus;
 		}
 		else {
-			AutoPlayer();
+			for (int i = 7; i < 13; i++) {
+				if (GetStoneList(StepList[i]).Count > 0) {
+					AutoPlayer();
+					break;
+				}
+			}
 		}
 	}
 

@@ -662,8 +662,8 @@ public class mainTRTek : MonoBehaviour {
 
     /// <summary>
     /// Picks a random computer pit 7-12. The int Range max is exclusive, so 13 is never chosen. It
-    /// retries by recursion until it finds a non-empty pit, so an empty row would recurse without
-    /// end. That is only reached if the empty-row check is late.
+    /// retries by recursion until it finds a non-empty pit, and chooses none when the row is
+    /// empty.
     /// </summary>
     void AutoPlayer()
     {
@@ -676,7 +676,14 @@ public class mainTRTek : MonoBehaviour {
         }
         else
         {
-            AutoPlayer();
+            for (int i = 7; i < 13; i++)
+            {
+                if (GetStoneList(StepList[i]).Count > 0)
+                {
+                    AutoPlayer();
+                    break;
+                }
+            }
         }
     }
 

@@ -69,6 +69,22 @@ public class TwoPlayerTests
     }
 
     [Theory]
+    [InlineData("core2")]
+    [InlineData("core3")]
+    public void APhoneGameStartedAgainOnTheEmptyBoardOfAnEndedGameWaitsForAMoveThatCannotCome(string scene)
+    {
+        Game game = new Game(scene);
+        game.Command("gui Telefona karsi oyna!");
+        Play.Set("k5=2 k9=1");
+        game.Command("tap k5");
+        game.Wait(15);
+        Assert.Equal("k6=3", Play.Pits(game));
+        game.Command("gui Telefona karsi oyna!");
+        game.Wait(10);
+        Assert.Equal(new[] { "Player 1 : 3", "Oynayan Player 2" }, new[] { game.Text("p1"), game.Text("txtTurn") });
+    }
+
+    [Theory]
     [InlineData("core2", "Cikis!", "the game has quit")]
     [InlineData("core2", "yeni oyun", "scene menuTR,")]
     [InlineData("core3", "Cikis!", "the game has quit")]
