@@ -297,7 +297,7 @@ public class core : MonoBehaviour
 			if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				try {
 					taskName = hit.rigidbody.gameObject.name;
-				} catch (UnityException) {
+				} catch (NullReferenceException) {
 				}
 			}
 		

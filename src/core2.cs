@@ -208,7 +208,7 @@ public class core2 : MonoBehaviour
 			if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				try {
 					taskName = hit.rigidbody.gameObject.name;
-				} catch (UnityException) {
+				} catch (NullReferenceException) {
 				}
 			}
 			

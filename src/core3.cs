@@ -235,7 +235,7 @@ public class core3 : MonoBehaviour {
 				// the name empty, which matches no case.
 				try {
 					gObjectName = hit.rigidbody.gameObject.name; // dokunulan objenin adı alınmalı
-				} catch (UnityException) {
+				} catch (NullReferenceException) {
 
 				}
 			}

@@ -307,7 +307,7 @@ public class mainIngCift : MonoBehaviour
                 {
                     name = hit.rigidbody.gameObject.name;
                 }
-                catch (UnityException)
+                catch (System.NullReferenceException)
                 {
                 }
             }

@@ -451,7 +451,7 @@ public class mainIngTek : MonoBehaviour
                 {
                     hitName = hit.rigidbody.gameObject.name;
                 }
-                catch (UnityException)
+                catch (System.NullReferenceException)
                 {
                     //nothing
                 }

@@ -257,7 +257,7 @@ public class mainTRCift : MonoBehaviour {
 				{
 					kName = hit.rigidbody.gameObject.name;
 				}
-				catch (UnityException)
+				catch (NullReferenceException)
 				{
 					
 				}

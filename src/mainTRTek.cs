@@ -366,7 +366,7 @@ public class mainTRTek : MonoBehaviour {
                 {
                     ObjectName = hit.rigidbody.gameObject.name;
                 }
-                catch (UnityException e) { }
+                catch (NullReferenceException e) { }
             }
 
             if (player1play)
