@@ -131,8 +131,10 @@ public class mainIngCift : MonoBehaviour
         else
         {
             // Time.timeScale = 0 freezes WaitForSeconds, so the ruleNoStone started here never
-            // gets past its first wait. Score() still sets the final text every frame.
-            StartCoroutine(ruleNoStone());
+            // gets past its first wait; it is started only while time runs. Score() still sets
+            // the final text every frame.
+            if (Time.timeScale != 0)
+                StartCoroutine(ruleNoStone());
             Score();
             Time.timeScale = 0;
         }

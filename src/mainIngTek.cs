@@ -199,8 +199,9 @@ public class mainIngTek : MonoBehaviour
         {
 
             // This branch runs every frame once gameOver is set. With timeScale at 0, the scaled
-            // WaitForSeconds inside these coroutines do not advance.
-            StartCoroutine(ruleNoStone());
+            // WaitForSeconds inside ruleNoStone do not advance, so it is started only while time runs.
+            if (Time.timeScale != 0)
+                StartCoroutine(ruleNoStone());
             Score();
             Time.timeScale=0;
 

@@ -107,7 +107,8 @@ public class mainTRCift : MonoBehaviour {
 				}
 			}
 		} else {
-			StartCoroutine(ruleNoStone());
+			if (Time.timeScale != 0)
+				StartCoroutine(ruleNoStone());
 			Score();
 			Time.timeScale = 0;
 		}

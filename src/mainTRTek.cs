@@ -157,8 +157,9 @@ public class mainTRTek : MonoBehaviour {
         else
         {
             // Runs every frame once the game is over. Time.timeScale 0 stops the WaitForSeconds
-            // inside it from finishing, so it only stacks paused coroutines.
-            StartCoroutine(ruleNoStone());
+            // inside ruleNoStone from finishing, so it is started only while time runs.
+            if (Time.timeScale != 0)
+                StartCoroutine(ruleNoStone());
             Score();
             Time.timeScale = 0f;                   
         }
