@@ -173,6 +173,9 @@ public class core2 : MonoBehaviour
 				}
 			}
 			StartCoroutine (ruleNoStone ());
+		} else {
+			// An empty pit is no move: the turn stays and input opens again.
+			wait = false;
 		}
 	}
 	

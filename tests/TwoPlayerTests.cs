@@ -68,6 +68,19 @@ public class TwoPlayerTests
         Assert.Equal("Player 2 : " + game.Stones(13), game.Text("p2"));
     }
 
+    [Fact]
+    public void InCore2ATapOnAnEmptyOwnPitMovesNothingAndKeepsTheTurnOpen()
+    {
+        Game game = new Game("core2");
+        game.Command("gui Insana karsi oyna!");
+        Play.Set("k1=4 k7=4");
+        game.Command("tap k0");
+        game.Wait(5);
+        Assert.Equal("Oynayan Player 1", game.Text("txtTurn"));
+        game.Command("tap k1");
+        Assert.Equal("k2=1 k3=1 k4=1 k5=1 k7=4", Play.Pits(game));
+    }
+
     [Theory]
     [InlineData("core2")]
     [InlineData("core3")]
