@@ -439,8 +439,7 @@ public class core : MonoBehaviour
 
 	private float RG (float min, float max)
 	{
-		float rg2 = UnityEngine.Random.Range(min,max); 
-		return rg2;
+		return UnityEngine.Random.Range(min,max);
 	}
 	
 	private void AutoPlayer ()

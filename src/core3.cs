@@ -355,8 +355,7 @@ public class core3 : MonoBehaviour {
 
 	private float RG(float min, float max) {  // RG fonksiyonu min ve max arasında rastgele bir float değer returnler
 		// The float overload includes both ends, so min and max can both be returned.
-		float num = UnityEngine.Random.Range(min,max);
-		return num;
+		return UnityEngine.Random.Range(min,max);
 	}
 
 

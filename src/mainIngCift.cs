@@ -471,8 +471,7 @@ public class mainIngCift : MonoBehaviour
 
     float RG(float min, float max)
     {
-        var randomNumber = UnityEngine.Random.Range(min, max);
-        return randomNumber;
+        return UnityEngine.Random.Range(min, max);
     }
 
     void AutoPlayer()

@@ -677,8 +677,7 @@ public class mainIngTek : MonoBehaviour
     #region random double
     float RG(float min, float max)
     {
-        float result = UnityEngine.Random.Range(min, max);
-        return result;
+        return UnityEngine.Random.Range(min, max);
     }
     #endregion
     #region AutoPlayer

@@ -405,8 +405,7 @@ public class mainTRCift : MonoBehaviour {
 	
 	float RG(float min, float max)
 	{
-		float number = UnityEngine.Random.Range(min, max);        
-		return number;
+		return UnityEngine.Random.Range(min, max);
 	}
 	
 	/// <summary>

@@ -655,10 +655,7 @@ public class mainTRTek : MonoBehaviour {
 
     float RG(float min, float max)
     {
-        // This instance is not used; the value comes from UnityEngine.Random.
-        System.Random random = new System.Random();
-        float randomNumber = UnityEngine.Random.Range(min, max);
-        return randomNumber;
+        return UnityEngine.Random.Range(min, max);
     }
 
     /// <summary>
