@@ -289,14 +289,14 @@ public class core : MonoBehaviour
 	private void TouchControl ()
 	{
 		stepNo=-1;
-		String taskName=String.Empty;
+		String hitName=String.Empty;
 		if (Input.touchCount>0) {
-			Vector3 fwd = new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y, 0);
+			Vector3 screenPos = new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y, 0);
 			RaycastHit hit;
-			Ray ray = Camera.main.ScreenPointToRay (fwd);
+			Ray ray = Camera.main.ScreenPointToRay (screenPos);
 			if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				try {
-					taskName = hit.rigidbody.gameObject.name;
+					hitName = hit.rigidbody.gameObject.name;
 				} catch (NullReferenceException) {
 				}
 			}
@@ -304,7 +304,7 @@ public class core : MonoBehaviour
 					
 			if (player1play) {
 			
-				switch (taskName) {
+				switch (hitName) {
 				case "k0":
 															stepNo = 0;
 															break;
@@ -326,7 +326,7 @@ public class core : MonoBehaviour
 				}
 
 			} else {
-				switch (taskName) {
+				switch (hitName) {
 				case "k7":
 															stepNo = 7;
 															break;

@@ -203,14 +203,14 @@ public class core2 : MonoBehaviour
 	private void TouchControl ()
 	{
 		stepNo=-1;
-		String taskName=String.Empty;
+		String hitName=String.Empty;
 		if (Input.touchCount>0) {
-			Vector3 fwd = new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y, 0);
+			Vector3 screenPos = new Vector3 (Input.GetTouch (0).position.x, Input.GetTouch (0).position.y, 0);
 			RaycastHit hit;
-			Ray ray = Camera.main.ScreenPointToRay (fwd);
+			Ray ray = Camera.main.ScreenPointToRay (screenPos);
 			if (Physics.Raycast (ray, out hit, Mathf.Infinity)) {
 				try {
-					taskName = hit.rigidbody.gameObject.name;
+					hitName = hit.rigidbody.gameObject.name;
 				} catch (NullReferenceException) {
 				}
 			}
@@ -219,7 +219,7 @@ public class core2 : MonoBehaviour
 			
 			if (player1play) {
 				
-				switch (taskName) {
+				switch (hitName) {
 				case "k0":
 					stepNo = 0;
 					break;
@@ -241,7 +241,7 @@ public class core2 : MonoBehaviour
 				}
 				
 			} else {
-				switch (taskName) {
+				switch (hitName) {
 				case "k7":
 					stepNo = 7;
 					break;

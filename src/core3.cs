@@ -226,9 +226,9 @@ public class core3 : MonoBehaviour {
 		stepNo = -1; // Başlangıçta stepNo değeri -1 olmalı
 		String gObjectName = String.Empty; // gObjectName String.Empty'ye softcode yoluyla atanmalı
 		if (Input.touchCount > 0) { // Eğer touchCount 0'dan büyükse(ekrana dokunulmuşsa) 
-			Vector3 mouse = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0); // vektör sınıfına mouse değişkenine vektör2(Input.GetTouch) softcode yoluyla verilmeli
+			Vector3 screenPos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0); // vektör sınıfına screenPos değişkenine vektör2(Input.GetTouch) softcode yoluyla verilmeli
 			RaycastHit hit; // hit adında bir değişkeni oluştur
-			Ray ray = Camera.main.ScreenPointToRay(mouse); // Kameradan dokunulan noktaya bir ışın oluşturulur.
+			Ray ray = Camera.main.ScreenPointToRay(screenPos); // Kameradan dokunulan noktaya bir ışın oluşturulur.
 			
 			if (Physics.Raycast(ray, out hit, Mathf.Infinity)) { // ışının çarptığı obje bulunur
 				// Some colliders have no rigidbody, so hit.rigidbody can throw. The catch leaves
@@ -366,8 +366,8 @@ public class core3 : MonoBehaviour {
 	/// </summary>
 	private void AutoPlayer() { // AutoPlayer fonksiyonu telefona karşı oyna seçeneğine basıldığında çalışan foksiyondur. Bu fonksiyon player2'nin oynadığı hareket üzerinde bir taklit işlevi görmektedir.
 		int rastgele = UnityEngine.Random.Range(7, 13); // Rastgele fonksiyonu ile 7-12 aralığında integer rastgele değeri atanmalı
-		ArrayList line = GetStoneList(StepList[rastgele]);
-		if (line.Count > 0) {
+		ArrayList autoList = GetStoneList(StepList[rastgele]);
+		if (autoList.Count > 0) {
 			stepNo = rastgele;
 		}else{
 			for (int i = 7; i < 13; i++) {

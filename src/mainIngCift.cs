@@ -476,13 +476,13 @@ public class mainIngCift : MonoBehaviour
 
     void AutoPlayer()
     {
-        // Random.Range with int arguments excludes the upper bound, so hold is 7 to 12, player 2's
+        // Random.Range with int arguments excludes the upper bound, so random is 7 to 12, player 2's
         // pits.
-        int hold = UnityEngine.Random.Range(7, 13);
-        ArrayList test = GetStoneList(StepList[hold]);
-        if (test.Count > 0)
+        int random = UnityEngine.Random.Range(7, 13);
+        ArrayList autoList = GetStoneList(StepList[random]);
+        if (autoList.Count > 0)
         {
-            stepNo = hold;
+            stepNo = random;
         }
         else
         {

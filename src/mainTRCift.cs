@@ -249,9 +249,9 @@ public class mainTRCift : MonoBehaviour {
 		string kName = string.Empty;
 		if (Input.touchCount > 0)
 		{
-			Vector3 worldPos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0.0f);
+			Vector3 screenPos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0.0f);
 			RaycastHit hit;
-			Ray ray = Camera.main.ScreenPointToRay(worldPos);
+			Ray ray = Camera.main.ScreenPointToRay(screenPos);
 			if(Physics.Raycast(ray, out hit, float.PositiveInfinity))
 			{
 				try
@@ -415,10 +415,10 @@ public class mainTRCift : MonoBehaviour {
 	void AutoPlayer()
 	{
 		// Random.Range with int bounds leaves out the upper bound, so 13 is never picked.
-		int octopus = UnityEngine.Random.Range(7, 13);
-		ArrayList list = GetStoneList(StepList[octopus]);
+		int random = UnityEngine.Random.Range(7, 13);
+		ArrayList list = GetStoneList(StepList[random]);
 		if (list.Count > 0) {
-			stepNo = octopus;
+			stepNo = random;
 		}
 		else {
 			for (int i = 7; i < 13; i++) {

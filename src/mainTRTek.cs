@@ -262,7 +262,7 @@ public class mainTRTek : MonoBehaviour {
                 {
                     counter = 7;
                 }
-                GameObject gg = (GameObject)(kuyular[counter]);
+                GameObject kuyu = (GameObject)(kuyular[counter]);
                 float positionX = StepList[counter].getX();
                 float positionZ = StepList[counter].getZ();
                 
@@ -271,7 +271,7 @@ public class mainTRTek : MonoBehaviour {
                 stone.gameObject.rigidbody.position = Vector3.Lerp(new Vector3(stone.gameObject.rigidbody.position.x, stone.gameObject.rigidbody.position.y, stone.gameObject.rigidbody.position.z), new Vector3(positionX, 0.9f, RG(positionZ - 0.4f, positionZ + 0.4f)), 1);
                 stone.audio.Play();
                 
-                gg.renderer.material.color = Color.Lerp(Color.white, Color.red,0.5f);
+                kuyu.renderer.material.color = Color.Lerp(Color.white, Color.red,0.5f);
                 if (counter == 6)
                 {
                     p1point++;
@@ -281,7 +281,7 @@ public class mainTRTek : MonoBehaviour {
                     p2point++;
                 }
                 yield return new WaitForSeconds(1.5f);
-                gg.renderer.material.color = Color.Lerp(Color.red, Color.white,1);
+                kuyu.renderer.material.color = Color.Lerp(Color.red, Color.white,1);
             }
             
             // Ending in either store skips the capture checks and keeps the same player's turn.
@@ -693,11 +693,11 @@ public class mainTRTek : MonoBehaviour {
         {
             
             
-                GameObject gg = (GameObject)(kuyular[no]);
-                gg.renderer.material.color = Color.Lerp(Color.white, renk,0.5f);
+                GameObject kuyu = (GameObject)(kuyular[no]);
+                kuyu.renderer.material.color = Color.Lerp(Color.white, renk,0.5f);
             
             yield return new WaitForSeconds((sayi * 1.5f) + 0.5f);
-            gg.renderer.material.color = Color.Lerp(renk, Color.white,1);
+            kuyu.renderer.material.color = Color.Lerp(renk, Color.white,1);
         }
     }
     /// <summary>
