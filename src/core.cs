@@ -91,8 +91,7 @@ public class core : MonoBehaviour
 		Time.timeScale = 1;
 
 		for (int i = 1; i < 49; i++) {
-			GameObject taslar = GameObject.Find ("Sphere"+i).gameObject;
-			allStone.Add (taslar);
+			allStone.Add (GameObject.Find ("Sphere"+i).gameObject);
 		}
 		for (int i = 0; i < 14; i++) {
 			kuyular.Add (GameObject.Find ("k"+i).gameObject);	

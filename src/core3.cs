@@ -33,8 +33,7 @@ public class core3 : MonoBehaviour {
 		// Expects scene objects Sphere1..Sphere48 and k0..k13 to exist. GameObject.Find returns
 		// null for a missing name, and that fails here.
 		for (int i = 1; i < 49; i++) { // Toplamda 48 tane taşın tuttuğu i integer değişkenini, 'for' döngüsü kullanarak 48 taş objelerini allStone arraylistine ekleme işlemi yapılır.
-			GameObject gobj = GameObject.Find("Sphere" + i).gameObject; // gobj gameobject değişkenini belirle. Bir taş kimliği sahnede hangi Sphere'ye denk geliyorsa bu gobj'de bulunur.
-			allStone.Add(gobj); // allStone arraylistine gobj o ana denk gelen taş kimliği taş objesi eklenir.
+			allStone.Add(GameObject.Find("Sphere" + i).gameObject); // Bir taş kimliği sahnede hangi Sphere'ye denk geliyorsa o taş objesi allStone arraylistine eklenir.
 		}
 		for (int i = 0; i < 14; i++) { // Toplamda 14 tane kuyunun tuttuğu i integer değişkenini, 'for' döngüsü kullanarak 14 kuyu objesini kuyular arraylistine ekleme işlemi yapılır.
 			kuyular.Add(GameObject.Find("k" + i).gameObject); // kuyular arraylistine GameObject sınıfından bir obje belirlenerek ("k" + i).gameObject yani kuylara bir obje kimliği tanımlanarak kuyular arraylistine eklenir.

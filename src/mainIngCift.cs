@@ -58,8 +58,7 @@ public class mainIngCift : MonoBehaviour
 
         for (int i = 1; i < 49; i++)
         {
-            GameObject g = GameObject.Find("Sphere" + i).gameObject;
-            allStone.Add(g);
+            allStone.Add(GameObject.Find("Sphere" + i).gameObject);
         }
 
         for (int i = 0; i < 14; i++)

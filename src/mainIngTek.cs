@@ -103,8 +103,7 @@ public class mainIngTek : MonoBehaviour
         // and the .gameObject access then throws.
         for (int i = 1; i < 49; i++)
         {
-            GameObject temp = GameObject.Find("Sphere" + i.ToString()).gameObject;
-            allStone.Add(temp);
+            allStone.Add(GameObject.Find("Sphere" + i.ToString()).gameObject);
         }
         #endregion
         #region kuyuNesneleri
@@ -684,9 +683,8 @@ public class mainIngTek : MonoBehaviour
 
     void AutoPlayer()
     {
-        int random;
         // The integer Range excludes its upper bound, so this picks among pits 7 to 12.
-        random = UnityEngine.Random.Range(7, 13); // Random sayı seçer
+        int random = UnityEngine.Random.Range(7, 13); // Random sayı seçer
         ArrayList templist = GetStoneList(StepList[random]);
         if (templist.Count > 0)
             stepNo = random;

@@ -51,8 +51,7 @@ public class mainTRCift : MonoBehaviour {
 		
 		for(int i = 1; i < 49;i++)
         {
-			GameObject sphere = GameObject.Find("Sphere" + i).gameObject;
-			allStone.Add(sphere);
+			allStone.Add(GameObject.Find("Sphere" + i).gameObject);
 		}
 		
 		for(int i = 0; i < 14;i++)

@@ -81,8 +81,7 @@ public class mainTRTek : MonoBehaviour {
         // Find return null and the .gameObject access throws.
         for (int i = 1; i < 49; i++)
         {
-            GameObject stone = GameObject.Find("Sphere" + i.ToString()).gameObject;
-            allStone.Add(stone);
+            allStone.Add(GameObject.Find("Sphere" + i.ToString()).gameObject);
         }
         
         for (int i = 0; i < 14; i++)
