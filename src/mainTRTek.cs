@@ -366,7 +366,7 @@ public class mainTRTek : MonoBehaviour {
                 {
                     ObjectName = hit.rigidbody.gameObject.name;
                 }
-                catch (NullReferenceException e) { }
+                catch (NullReferenceException) { }
             }
 
             if (player1play)
