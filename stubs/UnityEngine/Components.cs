@@ -30,14 +30,11 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>There is no sound device: a play is only counted.</summary>
+    /// <summary>There is no sound device: Play does nothing.</summary>
     public class AudioSource : Component
     {
-        public int playCount { get; private set; }
-
         public void Play()
         {
-            playCount++;
         }
     }
 

@@ -88,10 +88,6 @@ namespace UnityEngine
         }
     }
 
-    public class UnityException : Exception
-    {
-    }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
